@@ -1,0 +1,194 @@
+using System;
+
+using System.Windows.Forms;
+using ModbusClass;
+
+namespace ModbusLinker
+{
+    /// <summary>
+    /// Tree node holding one battery string's settings. InitSetting and FormatSetting must keep the
+    /// same register order and scale factors, because the position in the block is the only thing
+    /// linking a register to a field.
+    /// </summary>
+    public class CDeviceString : TreeNode
+    {
+        public ushort m_StringNo;
+        public int bat_num;
+        public int bat_cencorcom1;
+        public int bat_cencoraddr1;
+        public int bat_cencornum1;
+        public int bat_cencorcom2;
+        public int bat_cencoraddr2;
+        public int bat_cencornum2;
+        public int str_currcom;
+        public int str_curraddr;
+        public int str_currnum;
+        public int str_volcom;
+        public int str_voladdr;
+        public int str_volnum;
+       public int CellType;
+        public int ModuleType;
+        public double CellCapacity;
+         public double RatedImpedance;
+        public int into_ym;
+        public int into_dh;
+        public int into_ms;
+        public double MaxCellVol1;
+        public double MinCellVol1;
+        public double MaxCellTemp;
+        public double MinCellTemp;
+        public double MaxCellRes;
+        public double MinCellRes;
+        public double MinCellCap;
+        public double MaxDeltaVol;
+        public double MaxDischargeCur;
+        public double MinDischargeCur;
+        public double MaxChargeCur;
+        public double MinChargeCur;
+        public double MaxFloatCur;
+        public double MaxTotalVol;
+        public double MinTotalVol;
+        public double MaxRipple;
+        public double tr_ratiores;
+        public double Res_SloCha_Control;
+        public double Res_SloCha_Coefficient;
+        public double tr_offres;
+        public double loati_ratio;
+
+
+
+        /// <summary>
+        /// no is zero-based; the display text is one-based, so string 0 appears as 电池组1.
+        /// </summary>
+        public CDeviceString(UInt16 no)
+        {
+            this.Text = "电池组" + (no + 1);
+            this.m_StringNo = no;
+        }
+
+        ~CDeviceString()
+        {
+        }
+
+        
+        /// <summary>
+        /// Reads registers 0 to 40 in a fixed order. Scaled values divide the raw integer, e.g. a
+        /// raw 2250 at MaxCellVol1 gives 2.25 and a raw 1005 at CellCapacity gives 100.5.
+        /// </summary>
+        public void InitSetting(CANS_ReadReg ans)
+        {
+            int i = 0;
+            bat_num = ans.GetRegVal(i++);
+            bat_cencorcom1 = ans.GetRegVal(i++);
+            bat_cencoraddr1 = ans.GetRegVal(i++);
+            bat_cencornum1 = ans.GetRegVal(i++);
+            bat_cencorcom2 = ans.GetRegVal(i++);
+            bat_cencoraddr2 = ans.GetRegVal(i++);
+            bat_cencornum2 = ans.GetRegVal(i++);
+            str_currcom = ans.GetRegVal(i++);
+            str_curraddr = ans.GetRegVal(i++);
+            str_currnum = ans.GetRegVal(i++);
+            str_volcom = ans.GetRegVal(i++);
+            str_voladdr = ans.GetRegVal(i++);
+            str_volnum = ans.GetRegVal(i++);
+           CellType = ans.GetRegVal(i++);
+            ModuleType = ans.GetRegVal(i++);
+            // Integer register divided by 10.0 so the result keeps one decimal place.
+            CellCapacity =ans.GetRegVal(i++)/10.0;
+            // Read without scaling, matching the unscaled write in FormatSetting.
+            RatedImpedance=ans.GetRegFloatVal(i++,1);
+            into_ym = ans.GetRegVal(i++);
+            into_dh = ans.GetRegVal(i++);
+            into_ms = ans.GetRegVal(i++);
+            MaxCellVol1 = ans.GetRegFloatVal(i++, 1) / 1000;
+            MinCellVol1 = ans.GetRegFloatVal(i++, 1)  / 1000;
+            // Temperatures are read with the second argument 0, unlike the neighbouring fields
+            // read with 1; each field's read must stay paired with its write.
+            MaxCellTemp = ans.GetRegFloatVal(i++, 0) / 10;
+            MinCellTemp = ans.GetRegFloatVal(i++, 0)  / 10;
+            MaxCellRes = ans.GetRegFloatVal(i++, 1) / 1000;
+            MinCellRes = ans.GetRegFloatVal(i++, 1) / 1000;
+            MinCellCap = ans.GetRegFloatVal(i++, 1);
+            MaxDeltaVol = ans.GetRegFloatVal(i++, 1) / 1000;
+            MaxDischargeCur = ans.GetRegFloatVal(i++, 1)/10;
+            MinDischargeCur = ans.GetRegFloatVal(i++, 1) / 10;
+            MaxChargeCur = ans.GetRegFloatVal(i++, 1) / 10;
+            MinChargeCur = ans.GetRegFloatVal(i++, 1) / 10;
+            MaxFloatCur = ans.GetRegFloatVal(i++, 1) / 10;
+            MaxTotalVol = ans.GetRegFloatVal(i++, 1) / 10;
+            MinTotalVol =ans.GetRegFloatVal(i++, 1) / 10;
+            MaxRipple = ans.GetRegFloatVal(i++, 0);
+            // Four-decimal ratio: raw 12345 becomes 1.2345.
+            tr_ratiores = ans.GetRegFloatVal(i++, 0) / 10000;
+            // These two are read as plain integers into double fields and written back by a plain
+            // cast.
+            Res_SloCha_Control = ans.GetRegVal(i++);
+            Res_SloCha_Coefficient = ans.GetRegVal(i++);
+            tr_offres = ans.GetRegFloatVal(i++, 0) / 10000;
+            loati_ratio = ans.GetRegFloatVal(i++, 0) / 100;
+        }
+        /// <summary>
+        /// Writes the fields into registers in the same order InitSetting reads them, multiplying
+        /// by the same factors. Casts to ushort drop fractions and wrap negative or oversized
+        /// values, e.g. MaxCellTemp -5.0 times 10 is -50, which wraps.
+        /// </summary>
+        public void FormatSetting(CREQ_WriteReg req)
+        {
+
+            int i = 0;
+            req.SetReg(i++, (ushort)bat_num);
+            req.SetReg(i++, (ushort)bat_cencorcom1);
+            req.SetReg(i++, (ushort)bat_cencoraddr1);
+            req.SetReg(i++, (ushort)bat_cencornum1);
+            req.SetReg(i++, (ushort)bat_cencorcom2);
+            req.SetReg(i++, (ushort)bat_cencoraddr2);
+            req.SetReg(i++, (ushort)bat_cencornum2);
+            req.SetReg(i++, (ushort)str_currcom);
+            req.SetReg(i++, (ushort)str_curraddr);
+            req.SetReg(i++, (ushort)str_currnum);
+            req.SetReg(i++, (ushort)str_volcom);
+            req.SetReg(i++, (ushort)str_voladdr);
+            req.SetReg(i++, (ushort)str_volnum);
+            req.SetReg(i++, (ushort)CellType);
+            req.SetReg(i++,(ushort)ModuleType);
+            // 100.5 times 10 gives 1005, the same raw value InitSetting divides back.
+            req.SetReg(i++, (ushort)(CellCapacity * 10));
+            req.SetReg(i++, (ushort)RatedImpedance);
+            req.SetReg(i++, (ushort)into_ym);
+            req.SetReg(i++, (ushort)into_dh);
+            req.SetReg(i++, (ushort)into_ms);
+            req.SetReg(i++, (ushort)(MaxCellVol1 * 1000));
+            req.SetReg(i++, (ushort)(MinCellVol1 * 1000));
+            req.SetReg(i++, (ushort)(MaxCellTemp * 10));
+            req.SetReg(i++, (ushort)(MinCellTemp *10));
+            req.SetReg(i++, (ushort)(MaxCellRes * 1000));
+            req.SetReg(i++, (ushort)(MinCellRes * 1000));
+            req.SetReg(i++, (ushort)MinCellCap );
+            req.SetReg(i++, (ushort)(MaxDeltaVol * 1000));
+            req.SetReg(i++, (ushort)(MaxDischargeCur* 10));
+            req.SetReg(i++, (ushort)(MinDischargeCur * 10));
+            req.SetReg(i++, (ushort)(MaxChargeCur * 10));
+            req.SetReg(i++, (ushort)(MinChargeCur * 10));
+            req.SetReg(i++, (ushort)(MaxFloatCur * 10));
+            req.SetReg(i++, (ushort)(MaxTotalVol * 10));
+            req.SetReg(i++, (ushort)(MinTotalVol * 10));
+            req.SetReg(i++, (ushort)MaxRipple);
+            // Multiplied by 10000 to match the divisor in InitSetting; 1.2345 gives 12345, and any
+            // further decimals are truncated.
+            req.SetReg(i++, (ushort)(tr_ratiores * 10000));
+            req.SetReg(i++,(ushort)Res_SloCha_Control);
+            req.SetReg(i++, (ushort)Res_SloCha_Coefficient);
+            req.SetReg(i++, (ushort)(tr_offres * 10000));
+            req.SetReg(i++, (ushort)(loati_ratio * 100));
+        }
+
+        /// <summary>
+        /// Returns only a heading; the string's field values are not listed.
+        /// </summary>
+        public override string ToString()
+        {
+            string buf = "电池组定值\n---------------------------------";
+            return buf;
+        }
+    }
+}
