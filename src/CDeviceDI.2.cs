@@ -9,7 +9,7 @@ namespace ModbusLinker
     /// its sixteen channels. Channels are numbered 1 to 16 in names and accessors but 0 to 15 when
     /// read from the device.
     /// </summary>
-    public class CDeviceDI
+    public partial class CDeviceDI
     {
         private UInt16 m_ModencyID;         //Modency ID
         private string m_DeviceName;        //模块名称
@@ -125,8 +125,7 @@ namespace ModbusLinker
             byte[] pChar = new byte[256];
             string str;
 
-            // The buffer starts as all zeros, so the decoded text ends in NUL characters, which
-            // TrimEnd removes.
+            // The buffer starts as all zeros; each decoded text is cut at its first NUL character.
             for (i = 0; i < 256; i++)
             {
                 pChar[i] = 0;
@@ -138,21 +137,21 @@ namespace ModbusLinker
 
             //开入模块串口号
             ModbusLinkLibDecl.GetPrivateProfileString(str, "SerialCom", "0", pChar, 128, m_DISettingFile);
-            // The buffer is reused between calls and never cleared. This is fine only because the
-            // call writes a terminating NUL after the new text, which sits before the old text.
+            // The buffer is reused between calls and never cleared, so the text is cut at the NUL
+            // the call writes after it; older, longer text behind that NUL is ignored.
             // The default "0" makes a missing key parse as 0, and 0 leaves OpenDevice refusing to
             // open.
-            m_SerialPort = Convert.ToInt32(System.Text.Encoding.Default.GetString(pChar).TrimEnd('\x0'));
+            m_SerialPort = Convert.ToInt32(System.Text.Encoding.Default.GetString(pChar).Split('\x0')[0]);
 
             //开入模块地址
             ModbusLinkLibDecl.GetPrivateProfileString(str, "Address", "0", pChar, 128, m_DISettingFile);
-            m_Address = Convert.ToInt32(System.Text.Encoding.Default.GetString(pChar).TrimEnd('\x0'));
+            m_Address = Convert.ToInt32(System.Text.Encoding.Default.GetString(pChar).Split('\x0')[0]);
 
             //开入模块名称
             ModbusLinkLibDecl.GetPrivateProfileString(str, "ModencyDescription", "defauleDESerise", pChar, 128, m_DISettingFile);
             // A missing key becomes the literal default text, so the name read back can differ
             // from the one given to the constructor.
-            m_DeviceName = (System.Text.Encoding.Default.GetString(pChar).TrimEnd('\x0'));
+            m_DeviceName = (System.Text.Encoding.Default.GetString(pChar).Split('\x0')[0]);
 
             //读开入量1名称
             str = "DI" + 1;
@@ -160,90 +159,89 @@ namespace ModbusLinker
             // is decoded with the system ANSI code page, which must match the code page used by
             // WriteSettingFile.
             ModbusLinkLibDecl.GetPrivateProfileString(str, "DIName", "Address00001", pChar, 128, m_DISettingFile);
-            m_DI1Name = (System.Text.Encoding.Default.GetString(pChar).TrimEnd('\x0'));
+            m_DI1Name = (System.Text.Encoding.Default.GetString(pChar).Split('\x0')[0]);
 
             //开入量2名称
             str = "DI" + 2;
             ModbusLinkLibDecl.GetPrivateProfileString(str, "DIName", "Address00002", pChar, 128, m_DISettingFile);
-            m_DI2Name = (System.Text.Encoding.Default.GetString(pChar).TrimEnd('\x0'));
+            m_DI2Name = (System.Text.Encoding.Default.GetString(pChar).Split('\x0')[0]);
 
             //读开入量3名称
             str = "DI" + 3;
             ModbusLinkLibDecl.GetPrivateProfileString(str, "DIName", "Address00003", pChar, 128, m_DISettingFile);
-            m_DI3Name = (System.Text.Encoding.Default.GetString(pChar).TrimEnd('\x0'));
+            m_DI3Name = (System.Text.Encoding.Default.GetString(pChar).Split('\x0')[0]);
 
             //开入量4名称
             str = "DI" + 4;
             ModbusLinkLibDecl.GetPrivateProfileString(str, "DIName", "Address00004", pChar, 128, m_DISettingFile);
-            m_DI4Name = (System.Text.Encoding.Default.GetString(pChar).TrimEnd('\x0'));
+            m_DI4Name = (System.Text.Encoding.Default.GetString(pChar).Split('\x0')[0]);
 
             //读开入量5名称
             str = "DI" + 5;
             ModbusLinkLibDecl.GetPrivateProfileString(str, "DIName", "Address00005", pChar, 128, m_DISettingFile);
-            m_DI5Name = (System.Text.Encoding.Default.GetString(pChar).TrimEnd('\x0'));
+            m_DI5Name = (System.Text.Encoding.Default.GetString(pChar).Split('\x0')[0]);
 
             //开入量6名称
             str = "DI" + 6;
             ModbusLinkLibDecl.GetPrivateProfileString(str, "DIName", "Address00006", pChar, 128, m_DISettingFile);
-            m_DI6Name = (System.Text.Encoding.Default.GetString(pChar).TrimEnd('\x0'));
+            m_DI6Name = (System.Text.Encoding.Default.GetString(pChar).Split('\x0')[0]);
 
             //读开入量7名称
             str = "DI" + 7;
             ModbusLinkLibDecl.GetPrivateProfileString(str, "DIName", "Address00007", pChar, 128, m_DISettingFile);
-            m_DI7Name = (System.Text.Encoding.Default.GetString(pChar).TrimEnd('\x0'));
+            m_DI7Name = (System.Text.Encoding.Default.GetString(pChar).Split('\x0')[0]);
 
             //开入量8名称
             str = "DI" + 8;
             ModbusLinkLibDecl.GetPrivateProfileString(str, "DIName", "Address00008", pChar, 128, m_DISettingFile);
-            m_DI8Name = (System.Text.Encoding.Default.GetString(pChar).TrimEnd('\x0'));
+            m_DI8Name = (System.Text.Encoding.Default.GetString(pChar).Split('\x0')[0]);
 
             //读开入量9名称
             str = "DI" + 9;
             ModbusLinkLibDecl.GetPrivateProfileString(str, "DIName", "Address00009", pChar, 128, m_DISettingFile);
-            m_DI9Name = (System.Text.Encoding.Default.GetString(pChar).TrimEnd('\x0'));
+            m_DI9Name = (System.Text.Encoding.Default.GetString(pChar).Split('\x0')[0]);
 
             //开入量10名称
             str = "DI" + 10;
             ModbusLinkLibDecl.GetPrivateProfileString(str, "DIName", "Address00010", pChar, 128, m_DISettingFile);
-            m_DI10Name = (System.Text.Encoding.Default.GetString(pChar).TrimEnd('\x0'));
+            m_DI10Name = (System.Text.Encoding.Default.GetString(pChar).Split('\x0')[0]);
 
             //读开入量11名称
             str = "DI" + 11;
             ModbusLinkLibDecl.GetPrivateProfileString(str, "DIName", "Address00011", pChar, 128, m_DISettingFile);
-            m_DI11Name = (System.Text.Encoding.Default.GetString(pChar).TrimEnd('\x0'));
+            m_DI11Name = (System.Text.Encoding.Default.GetString(pChar).Split('\x0')[0]);
 
             //开入量12名称
             str = "DI" + 12;
             ModbusLinkLibDecl.GetPrivateProfileString(str, "DIName", "Address00012", pChar, 128, m_DISettingFile);
-            m_DI12Name = (System.Text.Encoding.Default.GetString(pChar).TrimEnd('\x0'));
+            m_DI12Name = (System.Text.Encoding.Default.GetString(pChar).Split('\x0')[0]);
 
             //读开入量13名称
             str = "DI" + 13;
             ModbusLinkLibDecl.GetPrivateProfileString(str, "DIName", "Address00013", pChar, 128, m_DISettingFile);
-            m_DI13Name = (System.Text.Encoding.Default.GetString(pChar).TrimEnd('\x0'));
+            m_DI13Name = (System.Text.Encoding.Default.GetString(pChar).Split('\x0')[0]);
 
             //开入量14名称
             str = "DI" + 14;
             ModbusLinkLibDecl.GetPrivateProfileString(str, "DIName", "Address00014", pChar, 128, m_DISettingFile);
-            m_DI14Name = (System.Text.Encoding.Default.GetString(pChar).TrimEnd('\x0'));
+            m_DI14Name = (System.Text.Encoding.Default.GetString(pChar).Split('\x0')[0]);
 
             //读开入量15名称
             str = "DI" + 15;
             ModbusLinkLibDecl.GetPrivateProfileString(str, "DIName", "Address00015", pChar, 128, m_DISettingFile);
-            m_DI15Name = (System.Text.Encoding.Default.GetString(pChar).TrimEnd('\x0'));
+            m_DI15Name = (System.Text.Encoding.Default.GetString(pChar).Split('\x0')[0]);
 
             //开入量16名称
             str = "DI" + 16;
             ModbusLinkLibDecl.GetPrivateProfileString(str, "DIName", "Address00016", pChar, 128, m_DISettingFile);
-            m_DI16Name = (System.Text.Encoding.Default.GetString(pChar).TrimEnd('\x0'));
+            m_DI16Name = (System.Text.Encoding.Default.GetString(pChar).Split('\x0')[0]);
 
             return true;
         }
 
         /// <summary>
-        /// Saves the port, address and sixteen channel names. It stops at the first failed write
-        /// and returns false, which can leave the file partly updated. DeviceName is never written,
-        /// so a name edited in the dialog is lost on the next ReadSettingFile.
+        /// Saves the port, address, module name and sixteen channel names. It stops at the first
+        /// failed write and returns false, which can leave the file partly updated.
         /// </summary>
         public bool WriteSettingFile()
         {
@@ -263,6 +261,11 @@ namespace ModbusLinker
             strValue = Convert.ToString(m_Address);
             str = "MODENCY" + m_ModencyID.ToString();
             flag = ModbusLinkLibDecl.WritePrivateProfileString(str, "Address", strValue, m_DISettingFile) != 0;
+            if (!flag)
+                return false;
+
+            //模块名称
+            flag = ModbusLinkLibDecl.WritePrivateProfileString(str, "ModencyDescription", m_DeviceName, m_DISettingFile) != 0;
             if (!flag)
                 return false;
             //开入量1名称
@@ -432,7 +435,7 @@ namespace ModbusLinker
         /// <summary>
         /// Opens the module over serial. It makes one attempt, then up to three more with different
         /// framing parameters, and stops at the first valid handle. The Modbus unit ID passed is
-        /// ModencyID, not Address.
+        /// the configured Address.
         /// </summary>
         public bool OpenDevice()
         {
@@ -444,7 +447,7 @@ namespace ModbusLinker
             if (m_SerialPort == 0)
                 return false;
             ///打开设备(串口号、地址、通讯波特率、校验方式、数据位数、停止位数、超时时间、打开后设备是否复位；返回设备指针)
-            stat = ModbusLinkLibDecl.OpenDevice(m_SerialPort, m_ModencyID, 9600, 0, 0, 1, 200, 0, out m_hDevice);
+            stat = ModbusLinkLibDecl.OpenDevice(m_SerialPort, m_Address, 9600, 0, 0, 1, 200, 0, out m_hDevice);
 
             // Each retry changes the two arguments after the parity argument from 0, 1 to 1, 2.
             // The retry runs only while the handle is still zero, so a first attempt that succeeds
@@ -452,7 +455,7 @@ namespace ModbusLinker
             for (cntRetry = 0; cntRetry < 3; cntRetry++)
             {
                 if (m_hDevice == (IntPtr)0)
-                    stat = ModbusLinkLibDecl.OpenDevice(m_SerialPort, m_ModencyID, 9600, 0, 1, 2, 200, 0, out m_hDevice);
+                    stat = ModbusLinkLibDecl.OpenDevice(m_SerialPort, m_Address, 9600, 0, 1, 2, 200, 0, out m_hDevice);
                 if (m_hDevice != (IntPtr)0)
                     break;
             }

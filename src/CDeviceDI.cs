@@ -1,7 +1,7 @@
 using System;
 
 using System.Windows.Forms;
-using ModbusClass;
+using static ModbusLinker.ModbusClass;
 
 namespace ModbusLinker
 {
@@ -9,29 +9,10 @@ namespace ModbusLinker
     /// Tree node for a digital-input module: name in registers 0 to 14, serial port at 15, address
     /// at 16, then sixteen 4-register input names from 17 to 80.
     /// </summary>
-    public class CDeviceDI : TreeNode
+    public partial class CDeviceDI : TreeNode
     {
         
         public ushort m_DINo;
-         public string DeviceName;
-        public int SerialPort;
-        public int Address;
-        public string DI1Name;
-        public string DI2Name;
-        public string DI3Name;
-        public string DI4Name;
-        public string DI5Name;
-        public string DI6Name;
-        public string DI7Name;
-        public string DI8Name;
-        public string DI9Name;
-        public string DI10Name;
-        public string DI11Name;
-        public string DI12Name;
-        public string DI13Name;
-        public string DI14Name;
-        public string DI15Name;
-        public string DI16Name;
 
       
 

@@ -1,7 +1,7 @@
 using System;
 
 using System.Windows.Forms;
-using ModbusClass;
+using static ModbusLinker.ModbusClass;
 
 namespace ModbusLinker
 {

@@ -1,5 +1,5 @@
 using System;
-using ModbusClass;
+using static ModbusLinker.ModbusClass;
 using System.Windows.Forms;
 
 namespace ModbusLinker

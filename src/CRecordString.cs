@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using ModbusClass;
+using static ModbusLinker.ModbusClass;
 
 namespace ModbusLinker
 {
@@ -366,8 +366,7 @@ namespace ModbusLinker
         }
 
         /// <summary>
-        /// Only time, total voltage and Flo_Current are set here. Layout 6 prints Current_F, which
-        /// this method leaves unchanged.
+        /// Sets the time, total voltage and total current (Current_F), which layout 6 prints.
         /// </summary>
         public void InitHistoryGroVolCurGeneral(CANS_ReadReg ans)
         {
@@ -376,7 +375,7 @@ namespace ModbusLinker
             ushort val3=ans.GetRegVal(2);
             RecordTime  =new DateTime(val1/256+2000,val1%256,val2/256,val2%256,val3/256,val3%256);
             TotalVol=ans.GetRegVal(3)/10.0;
-            Flo_Current=ans.GetRegVal(4)/10.0;
+            Current_F=ans.GetRegVal(4)/10.0;
 
         }
 

@@ -1,6 +1,6 @@
 using System;
 
-using ModbusClass;
+using static ModbusLinker.ModbusClass;
 using System.Windows.Forms;
 
 namespace ModbusLinker

@@ -87,6 +87,8 @@ namespace ModbusLinker
 
 		public void InitSerialModbus(MainForm frm,string portname,byte address,int baudrate)
 		{
+			sta=new ModbusClass(frm);
+
 			Text ="串口 - 子监测装置";
 			m_Modbus = new SerialModbus(frm,portname,address,baudrate);
 		}
@@ -327,9 +329,9 @@ namespace ModbusLinker
 			return true;
 		}
 		/// <summary>
-		/// Register 9 selects the DO module. After the 85-register setting block, a second request
-		/// re-reads 16 registers starting at 12292, inside that block, as the DO1..DO16 states in
-		/// order.
+		/// Register 9 selects the DO module. After the 97-register setting block, a second request
+		/// reads the DO1..DO16 states in order from 12548 (0x3104), where ModifyDOCurrentData
+		/// writes them.
 		/// </summary>
 		private bool ReadDOSetting(CDeviceDO dev)
 		{
@@ -340,7 +342,7 @@ namespace ModbusLinker
 			ModbusClass.CANS_ReadReg ansu = new ModbusClass.CANS_ReadReg();
 
 			requ.SetAddr(12289);
-			requ.SetRegNum(85);
+			requ.SetRegNum(97);
 			if(!m_Modbus.ReadReg(requ,ref ansu))
 			{
 				return false;
@@ -348,7 +350,7 @@ namespace ModbusLinker
 
 			dev.InitSetting(ansu);			
 
-			requ.SetAddr(12292);
+			requ.SetAddr(12548);
 			requ.SetRegNum(16);
 			if(!m_Modbus.ReadReg(requ,ref ansu))
 			{
@@ -449,6 +451,43 @@ namespace ModbusLinker
 					{
 						throw new Exception("读取电池组定值失败");
 					}
+					Nodes.Add(device);
+				}
+				// Modules of each kind are read from 0 up; a kind ends at the first module whose
+				// read fails or whose serial port is 0 (not configured).
+				for(ushort i = 0;;i++)
+				{
+					CDeviceUps device = new CDeviceUps(i);
+					if(!ReadUpsSetting(device) || device.SerialPort==0)
+						break;
+					Nodes.Add(device);
+				}
+				for(ushort i = 0;;i++)
+				{
+					CDeviceDI device = new CDeviceDI(i);
+					if(!ReadDISetting(device) || device.SerialPort==0)
+						break;
+					Nodes.Add(device);
+				}
+				for(ushort i = 0;;i++)
+				{
+					CDeviceDO device = new CDeviceDO(i);
+					if(!ReadDOSetting(device) || device.SerialPort==0)
+						break;
+					Nodes.Add(device);
+				}
+				for(ushort i = 0;;i++)
+				{
+					CDeviceInsulation device = new CDeviceInsulation(i);
+					if(!ReadInsulationSetting(device) || device.SerialPort==0)
+						break;
+					Nodes.Add(device);
+				}
+				for(ushort i = 0;;i++)
+				{
+					CDeviceDischarge device = new CDeviceDischarge(i);
+					if(!ReadDischargeSetting(device) || device.SerialPort==0)
+						break;
 					Nodes.Add(device);
 				}
 			}
@@ -893,7 +932,7 @@ namespace ModbusLinker
 			ModbusClass.CREQ_ReadReg requ = new ModbusClass.CREQ_ReadReg();
 			ModbusClass.CANS_ReadReg ansu = new ModbusClass.CANS_ReadReg();
 			requ.SetAddr(address);
-			requ.SetRegNum(6);
+			requ.SetRegNum(20);
 			if(!m_Modbus.ReadReg(requ,ref ansu))
 			{
 				m_Modbus.TRACE("读取开出模块当前数据");
@@ -1140,9 +1179,9 @@ namespace ModbusLinker
 	
 		/// <summary>
 		/// Reads one 76-register warning record. It is used for every device type, with the base
-		/// address of that device's warning window.
+		/// address of that device's warning window; the station's own block has no flag registers.
 		/// </summary>
-		private bool ReadStringWarning(ushort address,ref CWarning warn)
+		private bool ReadStringWarning(ushort address,ref CWarning warn,bool station=false)
 		{
 			m_Modbus.TRACE("读取告警记录");
 			ModbusClass.CREQ_ReadReg requ = new ModbusClass.CREQ_ReadReg();
@@ -1151,7 +1190,10 @@ namespace ModbusLinker
 			requ.SetRegNum(76);
 			if(m_Modbus.ReadReg(requ,ref ansu))
 			{
-				warn.InitStringWarn(ansu);
+				if(station)
+					warn.InitStationWarn(ansu);
+				else
+					warn.InitStringWarn(ansu);
 				
 				return true;
 			}
@@ -2076,7 +2118,7 @@ namespace ModbusLinker
 					}
 					CWarning warn = new CWarning();
 					warn.Text ="告警记录"+(i+1);
-					if(!ReadStringWarning(0x108,ref warn))
+					if(!ReadStringWarning(0x108,ref warn,true))
 					{
 						throw new Exception("读取监测装置告警记录失败");
 					}
@@ -2347,7 +2389,7 @@ namespace ModbusLinker
 				ModbusClass.CANS_WriteReg ansu = new ModbusClass.CANS_WriteReg();
 
 				requ.SetAddr(12289);
-				requ.SetRegNum(85);
+				requ.SetRegNum(97);
 				device.FormatSetting(requ);
 				if(!m_Modbus.WriteReg(requ,ref ansu))
 				{

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using ModbusClass;
+using static ModbusLinker.ModbusClass;
 
 namespace ModbusLinker
 {
