@@ -1,7 +1,7 @@
 using System;
 
 using System.Windows.Forms;
-using ModbusClass;
+using static ModbusLinker.ModbusClass;
 
 namespace ModbusLinker
 {
@@ -183,11 +183,53 @@ namespace ModbusLinker
         }
 
         /// <summary>
-        /// Returns only a heading; the string's field values are not listed.
+        /// Returns the heading followed by one "名称:值" line for each of the 41 settings, in
+        /// register order.
         /// </summary>
         public override string ToString()
         {
             string buf = "电池组定值\n---------------------------------";
+            buf += "\n电池节数:" + bat_num;
+            buf += "\n采集模块1串口号:" + bat_cencorcom1;
+            buf += "\n采集模块1通讯地址:" + bat_cencoraddr1;
+            buf += "\n采集模块1数量:" + bat_cencornum1;
+            buf += "\n采集模块2串口号:" + bat_cencorcom2;
+            buf += "\n采集模块2通讯地址:" + bat_cencoraddr2;
+            buf += "\n采集模块2数量:" + bat_cencornum2;
+            buf += "\n组电流采集串口号:" + str_currcom;
+            buf += "\n组电流采集通讯地址:" + str_curraddr;
+            buf += "\n组电流采集数量:" + str_currnum;
+            buf += "\n组电压采集串口号:" + str_volcom;
+            buf += "\n组电压采集通讯地址:" + str_voladdr;
+            buf += "\n组电压采集数量:" + str_volnum;
+            buf += "\n电池类型:" + CellType;
+            buf += "\n采集模块类型:" + ModuleType;
+            buf += "\n电池容量:" + CellCapacity;
+            buf += "\n额定内阻:" + RatedImpedance;
+            buf += "\n投运时间(年月):" + into_ym;
+            buf += "\n投运时间(日时):" + into_dh;
+            buf += "\n投运时间(分秒):" + into_ms;
+            buf += "\n单体电压上限:" + MaxCellVol1;
+            buf += "\n单体电压下限:" + MinCellVol1;
+            buf += "\n单体温度上限:" + MaxCellTemp;
+            buf += "\n单体温度下限:" + MinCellTemp;
+            buf += "\n单体内阻上限:" + MaxCellRes;
+            buf += "\n单体内阻下限:" + MinCellRes;
+            buf += "\n单体容量下限:" + MinCellCap;
+            buf += "\n单体压差上限:" + MaxDeltaVol;
+            buf += "\n放电电流上限:" + MaxDischargeCur;
+            buf += "\n放电电流下限:" + MinDischargeCur;
+            buf += "\n充电电流上限:" + MaxChargeCur;
+            buf += "\n充电电流下限:" + MinChargeCur;
+            buf += "\n浮充电流上限:" + MaxFloatCur;
+            buf += "\n总电压上限:" + MaxTotalVol;
+            buf += "\n总电压下限:" + MinTotalVol;
+            buf += "\n纹波系数上限:" + MaxRipple;
+            buf += "\n内阻修正系数:" + tr_ratiores;
+            buf += "\n内阻慢充控制:" + Res_SloCha_Control;
+            buf += "\n内阻慢充系数:" + Res_SloCha_Coefficient;
+            buf += "\n内阻修正偏移:" + tr_offres;
+            buf += "\n带载时间系数:" + loati_ratio;
             return buf;
         }
     }
