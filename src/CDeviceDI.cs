@@ -39,8 +39,7 @@ namespace ModbusLinker
         {
             int i = 15;
             DeviceName = ans.GetRegStringVal(0, 15);
-            // Appends on every call, so re-reading repeats the name in the tree text.
-            Text += DeviceName;
+            Text = "开入模块" + (m_DINo + 1) + ":" + DeviceName;
             SerialPort = ans.GetRegVal(i++);
             Address = ans.GetRegVal(i++);
             DI1Name = ans.GetRegStringVal(i, 4);

@@ -129,8 +129,9 @@ namespace ModbusLinker
         }
         /// <summary>
         /// Writes the fields into registers in the same order InitSetting reads them, multiplying
-        /// by the same factors. Casts to ushort drop fractions and wrap negative or oversized
-        /// values, e.g. MaxCellTemp -5.0 times 10 is -50, which wraps.
+        /// by the same factors. Products by 100 and more are rounded, as a value read back times its
+        /// factor can land just below the integer (4.35 times 100 is 434.99...). Casts to ushort
+        /// wrap negative or oversized values, e.g. MaxCellTemp -5.0 times 10 is -50, which wraps.
         /// </summary>
         public void FormatSetting(CREQ_WriteReg req)
         {
@@ -157,14 +158,14 @@ namespace ModbusLinker
             req.SetReg(i++, (ushort)into_ym);
             req.SetReg(i++, (ushort)into_dh);
             req.SetReg(i++, (ushort)into_ms);
-            req.SetReg(i++, (ushort)(MaxCellVol1 * 1000));
-            req.SetReg(i++, (ushort)(MinCellVol1 * 1000));
+            req.SetReg(i++, (ushort)Math.Round(MaxCellVol1 * 1000));
+            req.SetReg(i++, (ushort)Math.Round(MinCellVol1 * 1000));
             req.SetReg(i++, (ushort)(MaxCellTemp * 10));
             req.SetReg(i++, (ushort)(MinCellTemp *10));
-            req.SetReg(i++, (ushort)(MaxCellRes * 1000));
-            req.SetReg(i++, (ushort)(MinCellRes * 1000));
+            req.SetReg(i++, (ushort)Math.Round(MaxCellRes * 1000));
+            req.SetReg(i++, (ushort)Math.Round(MinCellRes * 1000));
             req.SetReg(i++, (ushort)MinCellCap );
-            req.SetReg(i++, (ushort)(MaxDeltaVol * 1000));
+            req.SetReg(i++, (ushort)Math.Round(MaxDeltaVol * 1000));
             req.SetReg(i++, (ushort)(MaxDischargeCur* 10));
             req.SetReg(i++, (ushort)(MinDischargeCur * 10));
             req.SetReg(i++, (ushort)(MaxChargeCur * 10));
@@ -174,12 +175,12 @@ namespace ModbusLinker
             req.SetReg(i++, (ushort)(MinTotalVol * 10));
             req.SetReg(i++, (ushort)MaxRipple);
             // Multiplied by 10000 to match the divisor in InitSetting; 1.2345 gives 12345, and any
-            // further decimals are truncated.
-            req.SetReg(i++, (ushort)(tr_ratiores * 10000));
+            // further decimals are rounded.
+            req.SetReg(i++, (ushort)Math.Round(tr_ratiores * 10000));
             req.SetReg(i++,(ushort)Res_SloCha_Control);
             req.SetReg(i++, (ushort)Res_SloCha_Coefficient);
-            req.SetReg(i++, (ushort)(tr_offres * 10000));
-            req.SetReg(i++, (ushort)(loati_ratio * 100));
+            req.SetReg(i++, (ushort)Math.Round(tr_offres * 10000));
+            req.SetReg(i++, (ushort)Math.Round(loati_ratio * 100));
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace ModbusLinker
         {
             int i = 15;
             DeviceName = ans.GetRegStringVal(0, 15);
-            Text += DeviceName;
+            Text = "充电机监测模块" + (m_UpsNo + 1) + ":" + DeviceName;
             SerialPort = ans.GetRegVal(i++);
             Address = ans.GetRegVal(i++);
             mVol = ans.GetRegVal(i++);

@@ -126,9 +126,8 @@ namespace ModbusLinker
             // and write methods must keep the same order.
             int nAnsReg = 15;
             DeviceName = ans.GetRegStringVal(0, 15);
-            // The name is appended to the caption the constructor set. Calling InitSetting a
-            // second time on the same node appends it again.
-            Text += DeviceName;
+            // Set whole, so reading again does not repeat the name.
+            Text = "开出模块" + (m_DONo + 1) + ":" + DeviceName;
             SerialPort = ans.GetRegVal((nAnsReg++));
             Address = ans.GetRegVal((nAnsReg++));
             DO1Level = ans.GetRegVal((nAnsReg++));
@@ -276,7 +275,7 @@ namespace ModbusLinker
             // 15, address at 16.
             int nAnsReg = 15;
             DeviceName = ans.GetRegStringVal(0, 15);
-            Text += DeviceName;
+            Text = "绝缘监察模块" + (m_InsulationNo + 1) + ":" + DeviceName;
             SerialPort = ans.GetRegVal((nAnsReg++));
             Address = ans.GetRegVal((nAnsReg++));
         }
@@ -325,7 +324,7 @@ namespace ModbusLinker
             // at 16. The discharge settings follow from 17.
             int nAnsReg = 15;
             DeviceName = ans.GetRegStringVal(0, 15);
-            Text += DeviceName;
+            Text = "放电装置" + (m_DisNo + 1) + ":" + DeviceName;
             SerialPort = ans.GetRegVal((nAnsReg++));
             Address = ans.GetRegVal((nAnsReg++));
             // The device value is in tenths and divided by 10 here, so 485 reads as 48.5.

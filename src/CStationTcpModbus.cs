@@ -2264,7 +2264,7 @@ namespace ModbusLinker
 				{
 					throw new Exception("通讯连接失败");
 				}
-				if(!WriteReg(0x800,0xAA55))
+				if(!WriteReg(0x000,0xAA55))
 				{
 					throw new Exception("打开写保护失败");
 				}
@@ -2835,25 +2835,25 @@ namespace ModbusLinker
 				requ.SetReg(1,m_Setting.com_inem1);
 				requ.SetReg(2,m_Setting.com_sensernem1);
 				requ.SetReg(3,m_Setting.com_sensertyp1);
-				// Sent in thousandths: 2.25 is sent as 2250. Values above 65.535 do not fit in the
-				// register.
-				requ.SetReg(4,(ushort)(m_Setting.jhv1*1000.0));
+				// Sent in thousandths, rounded: 2.25 is sent as 2250 and 2.002 (2001.99...) as 2002.
+				// Values above 65.535 do not fit in the register.
+				requ.SetReg(4,(ushort)Math.Round(m_Setting.jhv1*1000.0));
 
 				requ.SetReg(5   ,m_Setting.com_vnem2			);
 				requ.SetReg(6   ,m_Setting.com_inem2			);
 				requ.SetReg(7   ,m_Setting.com_sensernem2		);
 				requ.SetReg(8   ,m_Setting.com_sensertyp2		);
-				requ.SetReg(9	,(ushort)(m_Setting.jhv2*1000.0)				   );
+				requ.SetReg(9	,(ushort)Math.Round(m_Setting.jhv2*1000.0)				   );
 				requ.SetReg(10  ,m_Setting.com_vnem3			);
 				requ.SetReg(11  ,m_Setting.com_inem3			);
 				requ.SetReg(12  ,m_Setting.com_sensernem3		);
 				requ.SetReg(13  ,m_Setting.com_sensertyp3		);
-				requ.SetReg(14  ,(ushort)(m_Setting.jhv3*1000.0)					   );
+				requ.SetReg(14  ,(ushort)Math.Round(m_Setting.jhv3*1000.0)					   );
 				requ.SetReg(15  ,m_Setting.com_vnem4			);
 				requ.SetReg(16  ,m_Setting.com_inem4			);
 				requ.SetReg(17  ,m_Setting.com_sensernem4		);
 				requ.SetReg(18  ,m_Setting.com_sensertyp4		);
-				requ.SetReg(19	,(ushort)(m_Setting.jhv4*1000.0)				   );
+				requ.SetReg(19	,(ushort)Math.Round(m_Setting.jhv4*1000.0)				   );
 				requ.SetReg(20  ,m_Setting.com_senserstart1		);
 				requ.SetReg(21  ,m_Setting.com_senserstart2		);
 				requ.SetReg(22  ,m_Setting.com_senserstart3		);

@@ -172,10 +172,9 @@ namespace ModbusLinker
                         int bnum = serialPort1.BytesToRead;
                         if (bnum > 0)
                         {
-                            // Read may return fewer bytes than requested, yet m_Length advances by
-                            // bnum.
-                            serialPort1.Read(buf, m_Length, bnum);
-                            m_Length += bnum;
+                            // Read may return fewer bytes than requested; m_Length advances by what
+                            // it read.
+                            m_Length += serialPort1.Read(buf, m_Length, bnum);
                         }
                         Thread.Sleep(50);
                         if (m_Length >= 3)
@@ -225,9 +224,8 @@ namespace ModbusLinker
             }
             catch (Exception err)
             {
-                // Unlike the TCP link this does not return 0 on error; whatever m_Length holds is
-                // returned.
                 TRACE(err.Message);
+                return 0;
             }
             return m_Length;
         }

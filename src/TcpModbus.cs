@@ -127,9 +127,16 @@ namespace ModbusLinker
 
                     TRACE("recvive ...");
 					
-                    // A single Receive call; a reply split across TCP segments arrives only in
-                    // part, and 0 means the peer closed.
-                    m_Length = socket.Receive(buf);
+                    // Receives until the MBAP header and the count of bytes its length field
+                    // gives have arrived, so a reply split across TCP segments is read whole; 0
+                    // means the peer closed.
+                    m_Length = 0;
+                    int n;
+                    do
+                    {
+                        n = socket.Receive(buf, m_Length, buf.Length - m_Length, SocketFlags.None);
+                        m_Length += n;
+                    } while (n > 0 && (m_Length < 6 || m_Length < 6 + (buf[4] << 8 | buf[5])));
 					
                 }
                 else

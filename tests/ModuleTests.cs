@@ -42,6 +42,7 @@ namespace ModbusLinker.Tests
             Assert.Contains("均充电压：250", ui.Info);
             Assert.Equal(250, ui.Reg(8211));
             Assert.Equal(2, ui.Reg(8209));
+            Assert.Equal(0, ui.Reg(0x800));
         }
 
         [Fact]

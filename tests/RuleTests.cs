@@ -1,5 +1,8 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using Xunit;
 using static ModbusLinker.ModbusClass;
 
@@ -70,6 +73,28 @@ namespace ModbusLinker.Tests
             link.SetAddress(3);
             link.ReadReg(req, ref ans);
             Assert.Equal(0x23, link.Sent[6]);
+            // a reply split across two segments is read whole
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var station = new Thread(() =>
+            {
+                using (var peer = listener.AcceptSocket())
+                {
+                    peer.Receive(new byte[12]);
+                    peer.Send(Bytes("00 0A 00 00 00 07 21"));
+                    Thread.Sleep(200);
+                    peer.Send(Bytes("03 04 FF FF 00 41"));
+                    peer.Receive(new byte[12]);
+                }
+            });
+            station.Start();
+            var real = new TcpModbus(new MainForm(), "127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, 2);
+            Assert.True(real.Open());
+            Assert.True(real.ReadReg(req, ref ans));
+            Assert.Equal(0x41, ans.GetRegVal(1));
+            real.Close();
+            station.Join();
+            listener.Stop();
         }
 
         [Fact]
@@ -90,6 +115,8 @@ namespace ModbusLinker.Tests
             Assert.False(link.ReadReg(req, ref ans));
             link.Reply = Bytes("02 03 02 00 2A 39 9B");
             Assert.False(link.ReadReg(req, ref ans));
+            // a port never opened gives no reply, not the request back
+            Assert.False(new SerialModbus(new MainForm(), "COM1", 1, 9600).ReadReg(req, ref ans));
         }
 
         [Fact]

@@ -71,7 +71,7 @@ namespace ModbusLinker.Tests
             Assert.Contains("网关:192.168.1.1", info);
             // cy_time1 goes back in the raw scale it came in (version above 512)
             Assert.Equal(30, ui.Reg(2094));
-            Assert.Equal(2250, ui.Reg(2107));
+            Assert.Equal(2002, ui.Reg(2107));
         }
 
         [Fact]

@@ -26,7 +26,7 @@ namespace ModbusLinker.Tests
             Assert.Contains("电池节数:3", info);
             Assert.Contains("单体电压上限:2.4", info);
             Assert.Contains("单体温度下限:5", info);
-            Assert.Contains("带载时间系数:1", info);
+            Assert.Contains("带载时间系数:4.35", info);
         }
 
         [Fact]
@@ -86,6 +86,7 @@ namespace ModbusLinker.Tests
             Assert.Equal(2350, ui.Reg(1920));
             Assert.Equal(4, ui.Reg(1912));
             Assert.Equal(1800, ui.Reg(1921));
+            Assert.Equal(435, ui.Reg(1940));
         }
 
         [Fact]

@@ -29,7 +29,7 @@ namespace ModbusLinker.Tests
         public void IntTextBoxTakesDigitsAndBackspaceOnly()
         {
             var box = new Int();
-            foreach (char c in "1a2.-3\b4")
+            foreach (char c in "1a2.-3\b\u4E314")
                 box.Send(WM_CHAR, c);
             Assert.Equal("124", box.Text);
             Assert.Equal(124, box.TextValue);
@@ -47,7 +47,7 @@ namespace ModbusLinker.Tests
         public void DoubleTextBoxTakesOneDot()
         {
             var box = new Double();
-            foreach (char c in "1.2.-3")
+            foreach (char c in "1.2.-\u4E313")
                 box.Send(WM_CHAR, c);
             Assert.Equal("1.23", box.Text);
             Assert.Equal(1.23, box.TextValue);

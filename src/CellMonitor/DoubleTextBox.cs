@@ -28,15 +28,13 @@ namespace CellMonitor
             {
                 case WM_CHAR: //字符消息
 
-                    // Only the low byte of the character code is kept, so non-ASCII characters
-                    // wrap into this range.
-                    byte key = (byte)(int)m.WParam; //获得键码
+                    int key = (int)m.WParam; //获得键码
 
                     bool ischar;
 
                     //过滤字母和某些特殊键
 
-                    if ((key >= 48 && key <= 57) || key == 8) //数字,Backspace键
+                    if ((key >= 48 && key <= 57) || key == 8 || key == 3 || key == 22 || key == 24 || key == 26) //数字,Backspace键,Ctrl+C/V/X/Z
 
                     {
                         ischar = true;

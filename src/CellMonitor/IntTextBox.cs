@@ -18,11 +18,11 @@ namespace CellMonitor
             {
                 case WM_CHAR: //字符消息
 
-                    byte key = (byte)(int)m.WParam; //获得键码
+                    int key = (int)m.WParam; //获得键码
 
                     //过滤字母和某些特殊键
 
-                    if ((key >= 48 && key <= 57) || key == 8) //数字,Backspace键
+                    if ((key >= 48 && key <= 57) || key == 8 || key == 3 || key == 22 || key == 24 || key == 26) //数字,Backspace键,Ctrl+C/V/X/Z
 
                     {
                         base.WndProc(ref m); //调用基类函数,将使得输入在文本框中的内容有效显示
