@@ -67,10 +67,10 @@ namespace ModbusLinker
         /// ReadSettingFile uses as the default for a missing key. A never-saved module therefore
         /// shows the same names before and after a load.
         /// </summary>
-        public CDeviceDI(UInt16 modencyID, string devicedeName, String DISettingFile)
+        public CDeviceDI(UInt16 modencyID, string deviceName, String DISettingFile)
         {
             m_ModencyID = modencyID;
-            m_DeviceName = devicedeName;
+            m_DeviceName = deviceName;
             m_DISettingFile = DISettingFile;
             m_State = -1;
 

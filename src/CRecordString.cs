@@ -56,7 +56,7 @@ namespace ModbusLinker
         private int danti_cap_time;
         private int Tol_Cap_min;
         private int Tol_cap_time;
-        private int Waring_sta;
+        private int Warning_sta;
         private double Ripple;
         private int TotalVolState;
         private int CurrentState;
@@ -218,7 +218,7 @@ namespace ModbusLinker
             Return+= "\n按最低电池容量整组带载时间:"+danti_cap_time ;
             Return+= "\n        按组压整组剩余容量:"+Tol_Cap_min ;
             Return+= "\n        按组压整组带载时间:"+Tol_cap_time ;
-            Return+= "\n      整组电池测量报警状态:"+Waring_sta ;
+            Return+= "\n      整组电池测量报警状态:"+Warning_sta ;
             Return+= "\n                    电池数:"+CellNum;
             Return+= "\n电池序号\t电池电压\t电池温度 ";
             for(int i=0;i<CellNum;i++)
@@ -265,7 +265,7 @@ namespace ModbusLinker
             Return+= "\n按最低电池容量整组带载时间:"+danti_cap_time ;
             Return+= "\n        按组压整组剩余容量:"+Tol_Cap_min ;
             Return+= "\n        按组压整组带载时间:"+Tol_cap_time ;
-            Return+= "\n      整组电池测量报警状态:"+Waring_sta ;
+            Return+= "\n      整组电池测量报警状态:"+Warning_sta ;
             Return+= "\n                    电池数:"+CellNum;
             Return+= "\n--------------------------------------------------------------------------------------------------------";
             Return+= "\n电池序号\t电池电压\t电池内阻\t电池温度\t电池SOH\t\t电池剩余容量\t电池初始容量\t电池报警状态";
@@ -418,7 +418,7 @@ namespace ModbusLinker
             danti_cap_time=ans.GetRegVal(12);
             Tol_Cap_min=ans.GetRegVal(13);
             Tol_cap_time=ans.GetRegVal(14);
-            Waring_sta=ans.GetRegVal(16);
+            Warning_sta=ans.GetRegVal(16);
             // CellNum is clamped again here in case this block is read after a larger count was
             // set.
             if(CellNum>300)

@@ -28,7 +28,7 @@ namespace ModbusLinker
 			public double cy_time2;
 			public ushort cy_time3;
 			public ushort jhcontro;
-			public ushort verson1;
+			public ushort version1;
 			public ushort com_vnem1;
 			public ushort com_inem1;
 			public ushort com_sensernem1;
@@ -130,13 +130,13 @@ namespace ModbusLinker
 			m_Setting.warning_stop_start=ansu.GetRegVal(43);
 			m_Setting.sta_type			=ansu.GetRegVal(44);
 			m_Setting.StringNum			=ansu.GetRegVal(45);
-			m_Setting.verson1			=ansu.GetRegVal(54);
+			m_Setting.version1			=ansu.GetRegVal(54);
 
 
 			// The scale of cy_time1 depends on the version register. Above 512 a raw 30 becomes
 			// 300.0, otherwise 3.0. ModifyStationSetting applies the inverse under the same test,
 			// so version must be read before cy_time1 is converted.
-			if(m_Setting.verson1> 512)
+			if(m_Setting.version1> 512)
 				m_Setting.cy_time1			=ansu.GetRegVal(46)*10.0;
 			else
 				m_Setting.cy_time1			=ansu.GetRegVal(46)/10.0;
@@ -1029,7 +1029,7 @@ namespace ModbusLinker
 
 					// The resistance ring wraps once the next address would fall below 0x36DE,
 					// restarting at 0x440F.
-					if(!ReadHistroyStringResistance((ushort)(n4-307*p1),ref record))//读内阻通用数据和内阻数据
+					if(!ReadHistoryStringResistance((ushort)(n4-307*p1),ref record))//读内阻通用数据和内阻数据
 
 					{
 						throw new Exception("读取历史内阻失败");
@@ -1114,7 +1114,7 @@ namespace ModbusLinker
 		/// <param name="no"></param>
 		/// <param name="node"></param>
 		/// <returns></returns>
-		public bool  ReadGrop_Vol_CurHistoricalData(ushort no,ref TreeNode node)
+		public bool  ReadGroup_Vol_CurHistoricalData(ushort no,ref TreeNode node)
 		{
 			m_Modbus.TRACE("读取电池组电压电流历史数据");
 			try
@@ -1546,7 +1546,7 @@ namespace ModbusLinker
 		/// Uses the count already in record.CellNum from the preceding voltage read. The header is
 		/// 7 registers, followed by one register per cell.
 		/// </summary>
-		private bool ReadHistroyStringResistance(ushort address,ref CRecordString record)
+		private bool ReadHistoryStringResistance(ushort address,ref CRecordString record)
 		{
 			m_Modbus.TRACE("读取电池组内阻记录");
 			ModbusClass.CREQ_ReadReg requ = new ModbusClass.CREQ_ReadReg();
@@ -1651,7 +1651,7 @@ namespace ModbusLinker
 		/// Here chunks are up to 125 registers after a 9-register header. For example, 200 cells
 		/// give 125 at +9, then 75 at +134.
 		/// </summary>
-		private bool ReadStrinLinkgResistance(ushort address,ref CRecordString record)
+		private bool ReadStringLinkResistance(ushort address,ref CRecordString record)
 		{
 			m_Modbus.TRACE("读取电池组链接条内阻记录");
 			ModbusClass.CREQ_ReadReg requ = new ModbusClass.CREQ_ReadReg();
@@ -2816,7 +2816,7 @@ namespace ModbusLinker
 				requ.SetReg(39,m_Setting.StringNum			);
 				// This inverts the read-side scaling. Above version 512, 300.0 is sent as 30;
 				// otherwise 3.0 is sent as 30. The cast truncates any remainder.
-				if(m_Setting.verson1 > 512)
+				if(m_Setting.version1 > 512)
 					requ.SetReg(40,(ushort)(m_Setting.cy_time1/10.0));
 				else
 					requ.SetReg(40,(ushort)(m_Setting.cy_time1*(double)10.0));

@@ -215,7 +215,7 @@ namespace ModbusLinker
             CDeviceString dev = Selected<CDeviceString>("电池组");
             if (dev == null) return;
             TreeNode node = dev;
-            Done("读取组电压电流历史", m_Station.ReadGrop_Vol_CurHistoricalData(dev.m_StringNo, ref node), node);
+            Done("读取组电压电流历史", m_Station.ReadGroup_Vol_CurHistoricalData(dev.m_StringNo, ref node), node);
         }
 
         private void menuStringWarning_Click(object sender, EventArgs e)

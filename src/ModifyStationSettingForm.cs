@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace ModbusLinker
 {
     /// <summary>
-    /// Dialog for editing the station's Setting (every field ModifyStationSetting writes; verson1
+    /// Dialog for editing the station's Setting (every field ModifyStationSetting writes; version1
     /// is read-only). The setting is changed in place only when OK is clicked.
     /// </summary>
     public class ModifyStationSettingForm : Form

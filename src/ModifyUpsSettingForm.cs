@@ -55,7 +55,7 @@ namespace ModbusLinker
         /// Fills the controls from the device when the dialog opens, overwriting the designer's
         /// zero defaults.
         /// </summary>
-        private void ModifyDISettingForm_Load(object sender, EventArgs e)
+        private void ModifyUpsSettingForm_Load(object sender, EventArgs e)
         {
             StringName.Text = m_Device.DeviceName;
             SerialPort.TextValue = m_Device.SerialPort;
@@ -255,7 +255,7 @@ namespace ModbusLinker
             this.Name = "ModifyUpsSettingForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "ModifyUpsSettingForm";
-            this.Load += new System.EventHandler(this.ModifyDISettingForm_Load);
+            this.Load += new System.EventHandler(this.ModifyUpsSettingForm_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 
