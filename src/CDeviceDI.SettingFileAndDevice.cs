@@ -95,7 +95,7 @@ namespace ModbusLinker
             m_SerialPort = 0;
             m_Address = 0;
 
-            m_hDevice = (IntPtr)0;
+            m_hDevice = IntPtr.Zero;
             m_DI1Name = "Address00001";
             m_DI2Name = "Address00002";
             m_DI3Name = "Address00003";
@@ -390,7 +390,7 @@ namespace ModbusLinker
         /// </summary>
         public bool ReadValue()
         {
-            if (m_hDevice == (IntPtr)0)
+            if (m_hDevice == IntPtr.Zero)
             {
                 m_valueDI1 = 0;
                 m_valueDI2 = 0;
@@ -454,13 +454,13 @@ namespace ModbusLinker
             // is never repeated.
             for (cntRetry = 0; cntRetry < 3; cntRetry++)
             {
-                if (m_hDevice == (IntPtr)0)
+                if (m_hDevice == IntPtr.Zero)
                     stat = ModbusLinkLibDecl.OpenDevice(m_SerialPort, m_Address, 9600, 0, 1, 2, 200, 0, out m_hDevice);
-                if (m_hDevice != (IntPtr)0)
+                if (m_hDevice != IntPtr.Zero)
                     break;
             }
 
-            if (m_hDevice != (IntPtr)0)
+            if (m_hDevice != IntPtr.Zero)
                 m_State = 0;
             else
             {
@@ -479,13 +479,13 @@ namespace ModbusLinker
         /// </summary>
         public bool CloseDevice()
         {
-            if (m_hDevice == (IntPtr)0)
+            if (m_hDevice == IntPtr.Zero)
                 return false;
 
             //关闭设备
             ModbusLinkLibDecl.CloseDevice(m_hDevice);
             m_State = -1;
-            m_hDevice = (IntPtr)0;
+            m_hDevice = IntPtr.Zero;
 
             return true;
         }

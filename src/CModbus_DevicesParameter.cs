@@ -329,9 +329,9 @@ namespace ModbusLinker
             Address = ans.GetRegVal((nAnsReg++));
             // The device value is in tenths and divided by 10 here, so 485 reads as 48.5.
             // FormatSetting multiplies by 10 again.
-            EndVol = (double)ans.GetRegFloatVal((nAnsReg++), 0) / 10.0f;
+            EndVol = ans.GetRegFloatVal((nAnsReg++), 0) / 10.0f;
             DisTime = ans.GetRegVal((nAnsReg++));
-            DisCurrent = (double)ans.GetRegFloatVal((nAnsReg++), 0) / 10.0f;
+            DisCurrent = ans.GetRegFloatVal((nAnsReg++), 0) / 10.0f;
         }
         public void FormatSetting(CREQ_WriteReg req)
         {

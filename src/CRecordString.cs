@@ -162,7 +162,6 @@ namespace ModbusLinker
             // and temperature only.
             for(int i=0;i<CellNum;i++)
             {
-                CStationTcpModbus Station = new CStationTcpModbus();
                 Return+= "\n"+string.Format("{0:D3}",i+1)+":    \t"+this.CellVol[i].ToString("F3")+"   \t"+this.CellTemp[i].ToString("F3");
                 Return+="   \t--";
             }
@@ -185,7 +184,6 @@ namespace ModbusLinker
             // with "--".
             for(int i=0;i<CellNum;i++)
             {
-                CStationTcpModbus Station = new CStationTcpModbus();
                 Return+= "\n"+string.Format("{0:D3}",i+1)+":    \t"+this.CellVol[i].ToString("F3");
                 Return+="   \t--";
                 Return+="   \t--";
@@ -432,7 +430,7 @@ namespace ModbusLinker
         public void InitVoltage(int index,int num,CANS_ReadReg ans)
         {
             for(int i=0;i<num&&index+i<CellVol.Length;i++)
-                CellVol[index+i]=(double)ans.GetRegFloatVal(i,1)/1000.0;
+                CellVol[index+i]=ans.GetRegFloatVal(i,1)/1000.0;
         }
 
         /// <summary>
@@ -441,7 +439,7 @@ namespace ModbusLinker
         public void InitTemperature(int index,int num,CANS_ReadReg ans)
         {
             for(int i=0;i<num&&index+i<CellTemp.Length;i++)
-                CellTemp[index+i]=(double)ans.GetRegFloatVal(i,0)/10.0;
+                CellTemp[index+i]=ans.GetRegFloatVal(i,0)/10.0;
         }
 
         /// <summary>
@@ -480,7 +478,7 @@ namespace ModbusLinker
         {
             for(int i=0;i<num&&index+i<CellRes.Length;i++)
             {
-                CellRes[index+i]=(double)ans.GetRegFloatVal(i,1)/1000.0;
+                CellRes[index+i]=ans.GetRegFloatVal(i,1)/1000.0;
             }
         }
 
@@ -488,14 +486,14 @@ namespace ModbusLinker
         {
             for (int i = 0; i < num && index + i < CellLinkRes.Length; i++)
             {
-                CellLinkRes[index + i] = (double)ans.GetRegFloatVal(i, 1) / 1000.0;
+                CellLinkRes[index + i] = ans.GetRegFloatVal(i, 1) / 1000.0;
             }
         }
 
         public void InitResistanceRate(int index,int num,CANS_ReadReg ans)
         {
             for(int i=0;i<num&&index+i<CellResRate.Length;i++)
-                CellResRate[index+i]=(double)ans.GetRegFloatVal(i,1)/1000.0;
+                CellResRate[index+i]=ans.GetRegFloatVal(i,1)/1000.0;
         }
 
         /// <summary>
@@ -504,7 +502,7 @@ namespace ModbusLinker
         public void InitSOH(int index,int num,CANS_ReadReg ans)
         {
             for(int i=0;i<num&&index+i<CellSOH.Length;i++)
-                CellSOH[index+i]=(double)ans.GetRegFloatVal(i,0)/10.0;
+                CellSOH[index+i]=ans.GetRegFloatVal(i,0)/10.0;
         }
 
         public void InitStatus(int index,int num,CANS_ReadReg ans)

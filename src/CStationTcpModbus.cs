@@ -1718,7 +1718,6 @@ namespace ModbusLinker
 			}
 			record.InitGeneral(ansu);
 			requ.SetAddr(address);
-			requ.SetAddr(address);
 			int len = Math.Min(100,record.CellNum);
 			requ.SetRegNum((ushort)(len));
 			if(!m_Modbus.ReadReg(requ,ref ansu))
@@ -2819,7 +2818,7 @@ namespace ModbusLinker
 				if(m_Setting.version1 > 512)
 					requ.SetReg(40,(ushort)(m_Setting.cy_time1/10.0));
 				else
-					requ.SetReg(40,(ushort)(m_Setting.cy_time1*(double)10.0));
+					requ.SetReg(40,(ushort)(m_Setting.cy_time1*10.0));
 				
 				requ.SetReg(41,(ushort)(m_Setting.cy_time2*10.0			));
 				requ.SetReg(42,m_Setting.cy_time3			);
