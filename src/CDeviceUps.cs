@@ -32,8 +32,8 @@ namespace ModbusLinker
         }
 
         /// <summary>
-        /// The name takes 15 registers from 0, so the numeric fields start at 15. Each call appends
-        /// the name to Text again, so calling it twice repeats the name.
+        /// The name takes 15 registers from 0, so the numeric fields start at 15. Text is set whole,
+        /// so calling it twice does not repeat the name.
         /// </summary>
         public void InitSetting(CANS_ReadReg ans)
         {

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace ModbusLinker.Tests
 {
-    // Jobs 33-34: a caller keeps a DI module in an INI file and opens it directly.
+    // A caller keeps a DI module in an INI file and opens it directly.
     public class DeviceDITests
     {
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace ModbusLinker.Tests
 {
-    // Jobs 17-32: the module nodes (UPS, DI, DO, insulation, discharge) and their menus.
+    // The module nodes (UPS, DI, DO, insulation, discharge) and their menus.
     public class ModuleTests : IDisposable
     {
         const string Ups2 = "充电机监测模块2:2号充电机", DI = "开入模块1:1号开入模块", DO = "开出模块1:1号开出模块",

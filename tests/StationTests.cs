@@ -5,7 +5,7 @@ using Xunit;
 
 namespace ModbusLinker.Tests
 {
-    // Jobs 1-9: connecting, and the station's own operations from the 监测装置 menu.
+    // Connecting, and the station's own operations from the 监测装置 menu.
     public class StationTests : IDisposable
     {
         static readonly string[] Devices = { "电池组1", "电池组2", "充电机监测模块1:1号充电机", "充电机监测模块2:2号充电机",

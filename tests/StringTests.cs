@@ -4,7 +4,7 @@ using Xunit;
 
 namespace ModbusLinker.Tests
 {
-    // Jobs 10-16: a battery string node and the 电池组 menu.
+    // A battery string node and the 电池组 menu.
     public class StringTests : IDisposable
     {
         Ui ui = new Ui();

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace ModbusLinker.Tests
 {
-    // Job 35: the number boxes take only the keys and pastes they allow.
+    // The number boxes take only the keys and pastes they allow.
     public class TextBoxTests
     {
         const int WM_CHAR = 0x0102, WM_PASTE = 0x302;
