@@ -522,7 +522,7 @@ namespace ModbusLinker
 				}
 				// The unit address for the test is 0x10 OR (no+1); group 0 gives 0x11, group 2
 				// gives 0x13.
-				ModbusClass.Address = (byte)(0x10|(byte)(no+1));
+				ModbusClass.Address = (byte)(0x10|(no+1));
 				if(!WriteReg(0x832,0x55AA))
 				{
 					throw new Exception("手工启动内阻测量失败");
