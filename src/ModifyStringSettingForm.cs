@@ -292,6 +292,7 @@ namespace ModbusLinker
             // 
             // label1
             // 
+            this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(15, 24);
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(120, 12);
@@ -309,6 +310,7 @@ namespace ModbusLinker
             // 
             // label2
             // 
+            this.label2.AutoSize = true;
             this.label2.Location = new System.Drawing.Point(15, 51);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(120, 12);
@@ -326,6 +328,7 @@ namespace ModbusLinker
             // 
             // label3
             // 
+            this.label3.AutoSize = true;
             this.label3.Location = new System.Drawing.Point(15, 78);
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(120, 12);
@@ -343,6 +346,7 @@ namespace ModbusLinker
             // 
             // label4
             // 
+            this.label4.AutoSize = true;
             this.label4.Location = new System.Drawing.Point(15, 105);
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(120, 12);
@@ -360,6 +364,7 @@ namespace ModbusLinker
             // 
             // label5
             // 
+            this.label5.AutoSize = true;
             this.label5.Location = new System.Drawing.Point(15, 132);
             this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(120, 12);
@@ -377,6 +382,7 @@ namespace ModbusLinker
             // 
             // label6
             // 
+            this.label6.AutoSize = true;
             this.label6.Location = new System.Drawing.Point(15, 159);
             this.label6.Name = "label6";
             this.label6.Size = new System.Drawing.Size(120, 12);
@@ -394,6 +400,7 @@ namespace ModbusLinker
             // 
             // label7
             // 
+            this.label7.AutoSize = true;
             this.label7.Location = new System.Drawing.Point(15, 186);
             this.label7.Name = "label7";
             this.label7.Size = new System.Drawing.Size(120, 12);
@@ -411,6 +418,7 @@ namespace ModbusLinker
             // 
             // label8
             // 
+            this.label8.AutoSize = true;
             this.label8.Location = new System.Drawing.Point(15, 213);
             this.label8.Name = "label8";
             this.label8.Size = new System.Drawing.Size(120, 12);
@@ -428,6 +436,7 @@ namespace ModbusLinker
             // 
             // label9
             // 
+            this.label9.AutoSize = true;
             this.label9.Location = new System.Drawing.Point(15, 240);
             this.label9.Name = "label9";
             this.label9.Size = new System.Drawing.Size(120, 12);
@@ -445,6 +454,7 @@ namespace ModbusLinker
             // 
             // label10
             // 
+            this.label10.AutoSize = true;
             this.label10.Location = new System.Drawing.Point(15, 267);
             this.label10.Name = "label10";
             this.label10.Size = new System.Drawing.Size(120, 12);
@@ -462,6 +472,7 @@ namespace ModbusLinker
             // 
             // label11
             // 
+            this.label11.AutoSize = true;
             this.label11.Location = new System.Drawing.Point(15, 294);
             this.label11.Name = "label11";
             this.label11.Size = new System.Drawing.Size(120, 12);
@@ -479,6 +490,7 @@ namespace ModbusLinker
             // 
             // label12
             // 
+            this.label12.AutoSize = true;
             this.label12.Location = new System.Drawing.Point(15, 321);
             this.label12.Name = "label12";
             this.label12.Size = new System.Drawing.Size(120, 12);
@@ -496,6 +508,7 @@ namespace ModbusLinker
             // 
             // label13
             // 
+            this.label13.AutoSize = true;
             this.label13.Location = new System.Drawing.Point(15, 348);
             this.label13.Name = "label13";
             this.label13.Size = new System.Drawing.Size(120, 12);
@@ -513,6 +526,7 @@ namespace ModbusLinker
             // 
             // label14
             // 
+            this.label14.AutoSize = true;
             this.label14.Location = new System.Drawing.Point(15, 375);
             this.label14.Name = "label14";
             this.label14.Size = new System.Drawing.Size(120, 12);
@@ -530,6 +544,7 @@ namespace ModbusLinker
             // 
             // label15
             // 
+            this.label15.AutoSize = true;
             this.label15.Location = new System.Drawing.Point(270, 24);
             this.label15.Name = "label15";
             this.label15.Size = new System.Drawing.Size(120, 12);
@@ -547,6 +562,7 @@ namespace ModbusLinker
             // 
             // label16
             // 
+            this.label16.AutoSize = true;
             this.label16.Location = new System.Drawing.Point(270, 51);
             this.label16.Name = "label16";
             this.label16.Size = new System.Drawing.Size(120, 12);
@@ -564,6 +580,7 @@ namespace ModbusLinker
             // 
             // label17
             // 
+            this.label17.AutoSize = true;
             this.label17.Location = new System.Drawing.Point(270, 78);
             this.label17.Name = "label17";
             this.label17.Size = new System.Drawing.Size(120, 12);
@@ -581,6 +598,7 @@ namespace ModbusLinker
             // 
             // label18
             // 
+            this.label18.AutoSize = true;
             this.label18.Location = new System.Drawing.Point(270, 105);
             this.label18.Name = "label18";
             this.label18.Size = new System.Drawing.Size(120, 12);
@@ -598,6 +616,7 @@ namespace ModbusLinker
             // 
             // label19
             // 
+            this.label19.AutoSize = true;
             this.label19.Location = new System.Drawing.Point(270, 132);
             this.label19.Name = "label19";
             this.label19.Size = new System.Drawing.Size(120, 12);
@@ -615,6 +634,7 @@ namespace ModbusLinker
             // 
             // label20
             // 
+            this.label20.AutoSize = true;
             this.label20.Location = new System.Drawing.Point(270, 159);
             this.label20.Name = "label20";
             this.label20.Size = new System.Drawing.Size(120, 12);
@@ -632,6 +652,7 @@ namespace ModbusLinker
             // 
             // label21
             // 
+            this.label21.AutoSize = true;
             this.label21.Location = new System.Drawing.Point(270, 186);
             this.label21.Name = "label21";
             this.label21.Size = new System.Drawing.Size(120, 12);
@@ -649,6 +670,7 @@ namespace ModbusLinker
             // 
             // label22
             // 
+            this.label22.AutoSize = true;
             this.label22.Location = new System.Drawing.Point(270, 213);
             this.label22.Name = "label22";
             this.label22.Size = new System.Drawing.Size(120, 12);
@@ -666,6 +688,7 @@ namespace ModbusLinker
             // 
             // label23
             // 
+            this.label23.AutoSize = true;
             this.label23.Location = new System.Drawing.Point(270, 240);
             this.label23.Name = "label23";
             this.label23.Size = new System.Drawing.Size(120, 12);
@@ -683,6 +706,7 @@ namespace ModbusLinker
             // 
             // label24
             // 
+            this.label24.AutoSize = true;
             this.label24.Location = new System.Drawing.Point(270, 267);
             this.label24.Name = "label24";
             this.label24.Size = new System.Drawing.Size(120, 12);
@@ -700,6 +724,7 @@ namespace ModbusLinker
             // 
             // label25
             // 
+            this.label25.AutoSize = true;
             this.label25.Location = new System.Drawing.Point(270, 294);
             this.label25.Name = "label25";
             this.label25.Size = new System.Drawing.Size(120, 12);
@@ -717,6 +742,7 @@ namespace ModbusLinker
             // 
             // label26
             // 
+            this.label26.AutoSize = true;
             this.label26.Location = new System.Drawing.Point(270, 321);
             this.label26.Name = "label26";
             this.label26.Size = new System.Drawing.Size(120, 12);
@@ -734,6 +760,7 @@ namespace ModbusLinker
             // 
             // label27
             // 
+            this.label27.AutoSize = true;
             this.label27.Location = new System.Drawing.Point(270, 348);
             this.label27.Name = "label27";
             this.label27.Size = new System.Drawing.Size(120, 12);
@@ -751,6 +778,7 @@ namespace ModbusLinker
             // 
             // label28
             // 
+            this.label28.AutoSize = true;
             this.label28.Location = new System.Drawing.Point(270, 375);
             this.label28.Name = "label28";
             this.label28.Size = new System.Drawing.Size(120, 12);
@@ -768,6 +796,7 @@ namespace ModbusLinker
             // 
             // label29
             // 
+            this.label29.AutoSize = true;
             this.label29.Location = new System.Drawing.Point(525, 24);
             this.label29.Name = "label29";
             this.label29.Size = new System.Drawing.Size(120, 12);
@@ -785,6 +814,7 @@ namespace ModbusLinker
             // 
             // label30
             // 
+            this.label30.AutoSize = true;
             this.label30.Location = new System.Drawing.Point(525, 51);
             this.label30.Name = "label30";
             this.label30.Size = new System.Drawing.Size(120, 12);
@@ -802,6 +832,7 @@ namespace ModbusLinker
             // 
             // label31
             // 
+            this.label31.AutoSize = true;
             this.label31.Location = new System.Drawing.Point(525, 78);
             this.label31.Name = "label31";
             this.label31.Size = new System.Drawing.Size(120, 12);
@@ -819,6 +850,7 @@ namespace ModbusLinker
             // 
             // label32
             // 
+            this.label32.AutoSize = true;
             this.label32.Location = new System.Drawing.Point(525, 105);
             this.label32.Name = "label32";
             this.label32.Size = new System.Drawing.Size(120, 12);
@@ -836,6 +868,7 @@ namespace ModbusLinker
             // 
             // label33
             // 
+            this.label33.AutoSize = true;
             this.label33.Location = new System.Drawing.Point(525, 132);
             this.label33.Name = "label33";
             this.label33.Size = new System.Drawing.Size(120, 12);
@@ -853,6 +886,7 @@ namespace ModbusLinker
             // 
             // label34
             // 
+            this.label34.AutoSize = true;
             this.label34.Location = new System.Drawing.Point(525, 159);
             this.label34.Name = "label34";
             this.label34.Size = new System.Drawing.Size(120, 12);
@@ -870,6 +904,7 @@ namespace ModbusLinker
             // 
             // label35
             // 
+            this.label35.AutoSize = true;
             this.label35.Location = new System.Drawing.Point(525, 186);
             this.label35.Name = "label35";
             this.label35.Size = new System.Drawing.Size(120, 12);
@@ -887,6 +922,7 @@ namespace ModbusLinker
             // 
             // label36
             // 
+            this.label36.AutoSize = true;
             this.label36.Location = new System.Drawing.Point(525, 213);
             this.label36.Name = "label36";
             this.label36.Size = new System.Drawing.Size(120, 12);
@@ -904,6 +940,7 @@ namespace ModbusLinker
             // 
             // label37
             // 
+            this.label37.AutoSize = true;
             this.label37.Location = new System.Drawing.Point(525, 240);
             this.label37.Name = "label37";
             this.label37.Size = new System.Drawing.Size(120, 12);
@@ -921,6 +958,7 @@ namespace ModbusLinker
             // 
             // label38
             // 
+            this.label38.AutoSize = true;
             this.label38.Location = new System.Drawing.Point(525, 267);
             this.label38.Name = "label38";
             this.label38.Size = new System.Drawing.Size(120, 12);
@@ -938,6 +976,7 @@ namespace ModbusLinker
             // 
             // label39
             // 
+            this.label39.AutoSize = true;
             this.label39.Location = new System.Drawing.Point(525, 294);
             this.label39.Name = "label39";
             this.label39.Size = new System.Drawing.Size(120, 12);
@@ -955,6 +994,7 @@ namespace ModbusLinker
             // 
             // label40
             // 
+            this.label40.AutoSize = true;
             this.label40.Location = new System.Drawing.Point(525, 321);
             this.label40.Name = "label40";
             this.label40.Size = new System.Drawing.Size(120, 12);
@@ -972,6 +1012,7 @@ namespace ModbusLinker
             // 
             // label41
             // 
+            this.label41.AutoSize = true;
             this.label41.Location = new System.Drawing.Point(525, 348);
             this.label41.Name = "label41";
             this.label41.Size = new System.Drawing.Size(120, 12);
